@@ -3246,7 +3246,7 @@ namespace Tophat
 			parentWindow.AddDeviceSpecificWindow(registerWindow);
 			registerWindow.Show();
 			// Selects the capability's starting offset so the view opens on this structure.
-			registerWindow.SetSelection((uint)capabilityStructure.StartingOffset);
+			registerWindow.SetSelection(capabilityStructure.StartingOffset);
 		}
 
 		/// <summary>

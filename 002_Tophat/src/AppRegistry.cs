@@ -2,8 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using HardwareAccess;
-
 namespace Tophat
 {
 	// class to provide application setting registry access

@@ -290,7 +290,7 @@ namespace Tophat
 			{
 				if (bar.Implemented && bar.BaseAddress != 0)
 				{
-					if (bar.Type == MiriRel.PciBarType.IoMapped)
+					if (bar.Type == MiriRel.PciBarType.PciBarIo)
 					{
 						ListViewItem newItem =
 							new ListViewItem("IO");

@@ -866,7 +866,7 @@ namespace Tophat
 			String fileName="";
 			// This is a relative path, so File.Exists and StreamReader resolve it against the
 			// process's current directory.
-			String subDirName="RegisterNameFiles\\";
+			String subDirName="RegisterNameFiles"+Path.DirectorySeparatorChar;
 
 			// Format our specific device register file name.
 			switch(regSet.Type)

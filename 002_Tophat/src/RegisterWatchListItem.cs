@@ -44,6 +44,18 @@ namespace Tophat
 
 		}   // end 'RegisterWatchListItem()'
 
+		/// <summary>The dataset that the register exists in.</summary>
+		public RegisterSet RegisterSet
+		{
+			get { return regSet; }
+		}
+
+		/// <summary>The memory offset of the register.</summary>
+		public int RegisterOffset
+		{
+			get { return registerOffset; }
+		}
+
 		/// <summary>Updates item's info with the current contents of the register.</summary>
 		public void Update()
 		{
@@ -52,17 +64,17 @@ namespace Tophat
 
 			switch (format)
 			{
-				case RegisterFormat.Format8Bit:
+				case RegisterFormat.Byte:
 					regContents = regSet.GetByteAt(registerOffset);
 					SubItems[4].Text = string.Format("0x{0:X2}", regContents);
 					break;
 
-				case RegisterFormat.Format16Bit:
+				case RegisterFormat.Word:
 					regContents = regSet.GetWordAt(registerOffset);
 					SubItems[4].Text = string.Format("0x{0:X4}", regContents);
 					break;
 
-				case RegisterFormat.Format32Bit:
+				case RegisterFormat.Dword:
 					regContents = regSet.GetDwordAt(registerOffset);
 					SubItems[4].Text = string.Format("0x{0:X8}", regContents);
 					break;

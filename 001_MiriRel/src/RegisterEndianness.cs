@@ -1,0 +1,8 @@
+namespace MiriRel
+{
+	public enum RegisterEndianness
+	{
+		Little,
+		Big
+	}
+}
