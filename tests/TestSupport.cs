@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,6 +22,11 @@ namespace Tophat.Tests
 
 		public static void Reset(bool enhanced)
 		{
+			// Windows left open by a test would go on reading registers on their timers.
+			foreach (Form form in new ArrayList(Application.OpenForms))
+			{
+				form.Dispose();
+			}
 			Machine.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "machine.txt"));
 			HardwareAccess.ForceLegacyPciAccess = false;
 			HardwareAccess.EnhancedConfigBaseAddress = enhanced ? EcamBase : 0;
@@ -31,6 +37,22 @@ namespace Tophat.Tests
 			catch (ArgumentException)
 			{
 			}
+		}
+
+		/// <summary>
+		/// Starts the main window as the program does, on the sample machine; with enhanced, the
+		/// sample's enhanced base address is a saved option.
+		/// </summary>
+		public static DeviceNavigationWindow Navigation(bool enhanced)
+		{
+			Reset(false);
+			if (enhanced)
+			{
+				AppRegistry.SetRegistryKeyValue(AppRegistry.TophatRegistryKey.EnhancedConfigBaseAddress, unchecked((int)EcamBase));
+			}
+			DeviceNavigationWindow navigation = new DeviceNavigationWindow();
+			navigation.Show();
+			return navigation;
 		}
 
 		public static PciFunction Function(byte bus, byte device, byte function)
@@ -65,31 +87,38 @@ namespace Tophat.Tests
 		}
 
 		/// <summary>
-		/// Runs action, and answers the first modal window it opens with answer, as a user would.
-		/// Returns that window's text and message.
+		/// Runs action, and answers each modal window it opens with the next of answers, as a
+		/// user would. Returns each such window's title and message.
 		/// </summary>
-		public static string WithModal(Action action, Action<Form> answer)
+		public static string[] WithModal(Action action, params Action<Form>[] answers)
 		{
-			string seen = null;
+			ArrayList seen = new ArrayList();
+			ArrayList handled = new ArrayList();
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form.Modal && form.Visible)
+					if (form.Modal && form.Visible && !handled.Contains(form) && handled.Count < answers.Length)
 					{
-						timer.Stop();
-						seen = form.Text + "|" + Message(form);
-						answer(form);
+						handled.Add(form);
+						seen.Add(form.Text + "|" + Message(form));
+						answers[handled.Count - 1](form);
 						return;
 					}
 				}
 			};
 			timer.Start();
-			action();
-			timer.Stop();
-			return seen;
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+			return (string[])seen.ToArray(typeof(string));
 		}
 
 		/// <summary>
@@ -109,6 +138,41 @@ namespace Tophat.Tests
 				}
 			}
 			return "";
+		}
+
+		/// <summary>
+		/// Types a path into an open or save file dialog and presses its Open or Save button.
+		/// </summary>
+		public static void ChooseFile(Form dialog, string path)
+		{
+			int nameTop = 0;
+			foreach (Control control in dialog.Controls)
+			{
+				if (control is Label && control.Text == "File name:")
+				{
+					nameTop = control.Top;
+				}
+			}
+			foreach (Control control in dialog.Controls)
+			{
+				if (control.GetType() == typeof(ComboBox) && Math.Abs(control.Top - nameTop) < 10)
+				{
+					control.Text = path;
+				}
+			}
+			foreach (Control control in dialog.Controls)
+			{
+				if (control is Button && (control.Text == "Save" || control.Text == "Open"))
+				{
+					((Button)control).PerformClick();
+				}
+			}
+		}
+
+		public static string TempFile(string name)
+		{
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + name);
+			return path;
 		}
 
 		public static void Close(Form form)
