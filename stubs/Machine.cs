@@ -149,6 +149,11 @@ namespace StandIn
 
 		public static uint ReadPort(ushort port, int size)
 		{
+			// Without a machine description there is no driver to answer: reads float high.
+			if (!loaded)
+			{
+				return 0xFFFFFFFF >> (32 - size * 8);
+			}
 			if (port == 0xCF8 && size == 4)
 			{
 				return configAddress;
@@ -190,6 +195,10 @@ namespace StandIn
 
 		public static uint ReadMemory(uint address, int size)
 		{
+			if (!loaded)
+			{
+				return 0xFFFFFFFF >> (32 - size * 8);
+			}
 			CountEcamAccess(address, false);
 			uint value = 0;
 			for (int i = size - 1; i >= 0; i--)

@@ -106,6 +106,7 @@ namespace Tophat.Tests
 		{
 			navigation.Dispose();
 			Sample.Reset(false);
+			AppRegistry.SetRegistryKeyValue(AppRegistry.TophatRegistryKey.EnhancedConfigBaseAddress, unchecked((int)Sample.EcamBase));
 			Machine.Load("no-such-machine.txt");
 			navigation = new DeviceNavigationWindow();
 			navigation.Show();
