@@ -112,21 +112,63 @@ namespace Tophat.Tests
 			Assert.Equal(0x10C, SelectedOffset);
 		}
 
+		/// <summary>
+		/// Saves the window's set with File > Save, then opens the file with File > Open.
+		/// </summary>
+		private RegisterAccessWindow SaveAndOpen(RegisterAccessWindow window, Action betweenThem)
+		{
+			string path = Sample.TempFile("registers.rgs");
+			Sample.WithModal(delegate { Sample.Click(window, "FileSaveMenuItem_Click"); }, delegate(Form dialog) { Sample.ChooseFile(dialog, path); });
+			betweenThem();
+			Sample.WithModal(delegate { Sample.Click(navigation, "FileOpenMenuItem_Click"); }, delegate(Form dialog) { Sample.ChooseFile(dialog, path); });
+			return LastWindow;
+		}
+
+		private RegisterAccessWindow LastWindow
+		{
+			get
+			{
+				ArrayList windows = Sample.Field<ArrayList>(navigation, "deviceSpecificWindows");
+				return (RegisterAccessWindow)windows[windows.Count - 1];
+			}
+		}
+
 		[Fact]
 		public void SavedSetOpensAgainReadOnlyWithTheSameValues()
 		{
-			string path = Sample.TempFile("registers.rgs");
-			Sample.WithModal(delegate { Sample.Click(registers, "FileSaveMenuItem_Click"); }, delegate(Form dialog) { Sample.ChooseFile(dialog, path); });
-			endpoint.WritePciByte(0x3C, 0x99);
-
-			Sample.WithModal(delegate { Sample.Click(navigation, "FileOpenMenuItem_Click"); }, delegate(Form dialog) { Sample.ChooseFile(dialog, path); });
-			ArrayList windows = Sample.Field<ArrayList>(navigation, "deviceSpecificWindows");
-			RegisterAccessWindow saved = (RegisterAccessWindow)windows[windows.Count - 1];
+			RegisterAccessWindow saved = SaveAndOpen(registers, delegate { endpoint.WritePciByte(0x3C, 0x99); });
 
 			Assert.Equal("(Saved) PCI Bus 3, Device 0, Function 0 - Configuration Registers", saved.Text);
 			Assert.False(Sample.Field<Button>(saved, "updateButton").Enabled);
 			saved.SetSelection(0x3C);
 			Assert.Equal("0000010B", Text(saved, "currentValueText"));
+		}
+
+		[Fact]
+		public void WatchedRegisterOfASavedSetReopensSaved()
+		{
+			RegisterAccessWindow saved = SaveAndOpen(registers, delegate { });
+			saved.SetSelection(0x3C);
+			Sample.Click(saved, "ActionsWatchRegisterMenuItem_Click");
+			Sample.Field<ListView>(navigation.ShowRegisterWatchWindow(), "watchList").Items[0].Selected = true;
+			Sample.Click(navigation.ShowRegisterWatchWindow(), "WatchList_DoubleClick");
+
+			Assert.NotSame(saved, LastWindow);
+			Assert.StartsWith("(Saved) ", LastWindow.Text);
+			Assert.False(Sample.Field<Button>(LastWindow, "updateButton").Enabled);
+		}
+
+		[Fact]
+		public void SavedLargeRangeReadsItsLastOffset()
+		{
+			RegisterAccessWindow saved = SaveAndOpen(Open(endpoint.RegisterSets[1], false), delegate { });
+			NumericUpDown offset = Sample.Field<NumericUpDown>(saved, "unformattedOffset");
+			offset.Value = 0xFFFC;
+			offset.UpButton();
+			Assert.Equal(0xFFFF, offset.Value);
+
+			Sample.Click(saved, "ReadButton_Click");
+			Assert.Equal("FFFFFF00", Text(saved, "currentValueText"));
 		}
 
 		[Fact]

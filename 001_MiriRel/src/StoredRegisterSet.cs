@@ -88,14 +88,17 @@ namespace MiriRel
 			get { return dwordFormatSupported; }
 		}
 
+		/// <summary>
+		/// Bytes past the end of the snapshot were never saved and read as FF.
+		/// </summary>
 		public override byte GetByteAt(int offset)
 		{
-			return data[offset];
+			return offset < data.Length ? data[offset] : (byte)0xFF;
 		}
 
 		public override UInt16 GetWordAt(int offset)
 		{
-			return (UInt16)(data[offset] | data[offset + 1] << 8);
+			return (UInt16)(GetByteAt(offset) | GetByteAt(offset + 1) << 8);
 		}
 
 		public override uint GetDwordAt(int offset)

@@ -120,7 +120,7 @@ namespace Tophat {
 				foreach (ExpressNode child in childNodes) {
 					Rectangle extent = child.SetExtentRegion(childLocation);
 					region = Rectangle.Union(region,extent);
-					childLocation.Offset(region.Width,0);
+					childLocation.X = startingPoint.X + region.Width;
 				}
 				Point thisLocation;
 				thisLocation = startingPoint;
@@ -282,6 +282,7 @@ namespace Tophat {
 					DeviceNode device;
 					foreach(MiriRel.PciExpressDownstreamPort rootPort in switchFunction.DownstreamPorts) {
 						port = new ExpressPort(rootPort);
+						port.PortNumber = subNodes.Count;
 						subNodes.Add(port);
 						if (rootPort.ConnectedDevice != null) {
 							device = new DeviceNode(rootPort.ConnectedDevice);
@@ -291,6 +292,12 @@ namespace Tophat {
 				} 
 				bounds.Width = 150;
 				bounds.Height = 100;
+				// Downstream ports are spread along the bottom edge, as the root complex does.
+				Point nextLocation = new Point(-10,bounds.Height-20);
+				foreach (ExpressPort downstreamPort in subNodes) {
+					nextLocation.Offset(bounds.Width/(subNodes.Count + 1),0);
+					downstreamPort.Offset = new Size(nextLocation);
+				}
 				switch (expressFunction.GetDevicePortType()) {
 					case MiriRel.PciExpressDevicePortType.SwitchUpstreamPort:
 						label = "Switch";
@@ -615,6 +622,7 @@ namespace Tophat {
 
 		private void PciExpressTopologyWindow_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
 			// Ports and functions are drawn by their owning node, not from this list.
+			e.Graphics.TranslateTransform(AutoScrollPosition.X,AutoScrollPosition.Y);
 			foreach (ExpressNode node in visualNodes) {
 				node.Draw(e.Graphics);
 			}
@@ -637,10 +645,10 @@ namespace Tophat {
 		private void PciExpressTopologyWindow_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			Point mousePt = new Point (e.X, e.Y);
 			selectedObject = null;
-			// The first node in list order whose box contains the point wins. Coordinates are
-			// client coordinates, and the mouse button is not checked.
+			// The first node in list order whose box contains the point wins. The client point is
+			// moved by the scroll position, and the mouse button is not checked.
 			foreach (ExpressNode node in visualNodes) {
-				selectedObject = node.HitTest(mousePt);
+				selectedObject = node.HitTest(mousePt - new Size(AutoScrollPosition));
 				if (selectedObject != null) {
 					String[] commands = selectedObject.GetCommands();
 					// Only two menu items exist, so an object may offer at most two commands, and

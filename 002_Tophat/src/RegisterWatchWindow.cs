@@ -241,7 +241,7 @@ namespace Tophat
 			}
 
 			RegisterWatchListItem item = (RegisterWatchListItem)this.watchList.SelectedItems[0];
-			RegisterAccessWindow window = new RegisterAccessWindow(item.RegisterSet, this.parentWindow, false);
+			RegisterAccessWindow window = new RegisterAccessWindow(item.RegisterSet, this.parentWindow, item.RegisterSet is MiriRel.StoredRegisterSet);
 			this.parentWindow.ShowDeviceSpecificWindow(window);
 
 			// Sets over 0x8000 bytes have no register list to select in.
