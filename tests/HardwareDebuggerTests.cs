@@ -53,6 +53,17 @@ namespace Tophat.Tests
 		}
 
 		[Fact]
+		public void MemoryDumpsStopAtTheTopOfMemory()
+		{
+			string bytes = Run("MD.B FFFFFFF0 20");
+			Assert.Contains("Address FFFFFFFF: ", bytes);
+			Assert.DoesNotContain("Address 000:", bytes);
+			string dwords = Run("MD.D FFFFFFF0 F");
+			Assert.Contains("Address FFFFFFFC: ", dwords);
+			Assert.DoesNotContain("Address 000:", dwords);
+		}
+
+		[Fact]
 		public void RefusesADeviceNumberOutOfRange()
 		{
 			Assert.Contains("Device Number must be less that 20 hex.", Run("PR.B 0 20 0 0"));

@@ -57,6 +57,27 @@ namespace Tophat.Tests
 			Assert.Equal("8400", Text(registers, "currentValueText"));
 		}
 
+		private class BigEndianRegisters : PciRegisterSet
+		{
+			public BigEndianRegisters(PciFunction function) : base(function)
+			{
+			}
+
+			public override RegisterEndianness Endianness
+			{
+				get { return RegisterEndianness.Big; }
+			}
+		}
+
+		[Fact]
+		public void BigEndianColumnsNameTheirOwnBytes()
+		{
+			ListView list = Sample.Field<ListView>(Open(new BigEndianRegisters(endpoint), false), "registerList");
+			Assert.Equal("Byte 0", list.Columns[1].Text);
+			Assert.Equal("Vendor ID", list.Items[0].SubItems[1].Text);
+			Assert.Equal("Device ID", list.Items[0].SubItems[4].Text);
+		}
+
 		[Fact]
 		public void WriteReadsBackWhileBitsTheMaskRefusesStay()
 		{

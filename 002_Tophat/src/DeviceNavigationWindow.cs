@@ -538,7 +538,7 @@ namespace Tophat
 
 		private void DeviceNavigationWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.DeviceNavigation, new Rectangle(this.Location, this.Size));
+			AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.DeviceNavigation, this.WindowState == FormWindowState.Normal ? new Rectangle(this.Location, this.Size) : this.RestoreBounds);
 		}
 
 		private void DeviceTree_DoubleClick(object sender, System.EventArgs e)

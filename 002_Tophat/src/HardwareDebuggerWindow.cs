@@ -1141,9 +1141,10 @@ namespace Tophat
                             resultString += "Address: " + address.ToString("X8") + ", Count: " + count.ToString("X") + Environment.NewLine;
 
                             // Count is a byte count, as in the PCI dumps. Count 0 prints only the
-                            // header.
+                            // header. The end is summed in 64 bits, and the dump stops at the top
+                            // of memory, where the index would wrap to 0.
                             for (index = address; 
-                                 index < (address + count) && index <= 0xFFFFFFFF; 
+                                 index < ((UInt64)address + count) && index >= address; 
                                  index += 0x1)
                             {
                                 readData = hardwareAccess.ReadMemoryByte(index);
@@ -1168,7 +1169,7 @@ namespace Tophat
                             // The start is aligned down before the loop, so the end moves with it:
                             // address 1001 with count 4 reads words at 1000 and 1002.
                             for (index = address; 
-                                 index < (address + count) && index <= 0xFFFFFFFF; 
+                                 index < ((UInt64)address + count) && index >= address; 
                                  index += 0x2)
                             {
                                 readData = hardwareAccess.ReadMemoryWord(index);
@@ -1193,7 +1194,7 @@ namespace Tophat
                             // Address 1000 with count 10 reads dwords at 1000, 1004, 1008 and
                             // 100C.
                             for (index = address; 
-                                 index < (address + count) && index <= 0xFFFFFFFF; 
+                                 index < ((UInt64)address + count) && index >= address; 
                                  index += 0x4)
                             {
                                 readData = hardwareAccess.ReadMemoryDword(index);
@@ -1345,7 +1346,8 @@ namespace Tophat
 
         /// <summary>
         /// Runs on every close, including Close from the File menu. The parent is told first, then
-        /// the current Location and Size are stored for the next Load.
+        /// the Location and Size of the normal, unminimized and unmaximized window are stored for
+        /// the next Load.
         /// </summary>
         private void HardwareDebuggerWindow_Closing(object sender,
                                                     System.ComponentModel.CancelEventArgs e)
@@ -1358,7 +1360,7 @@ namespace Tophat
             //
             // Save the window position and size in the registry.
             //
-	        AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.HardwareDebugger, new Rectangle(Location, Size));
+	        AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.HardwareDebugger, WindowState == FormWindowState.Normal ? new Rectangle(Location, Size) : RestoreBounds);
         }
 
         private void HardwareDebuggerWindow_Load(object sender, System.EventArgs e)

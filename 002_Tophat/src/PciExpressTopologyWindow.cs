@@ -597,7 +597,7 @@ namespace Tophat {
 			parentWindow.ClosePciExpressTopologyWindow();
 
 			// and save the window size/placement
-			AppRegistry.SaveWindowBoundsInRegistry (TophatWindowCode.PciExpressTopology, new Rectangle(Location,Size));
+			AppRegistry.SaveWindowBoundsInRegistry (TophatWindowCode.PciExpressTopology, WindowState == FormWindowState.Normal ? new Rectangle(Location,Size) : RestoreBounds);
 		}
 
 		private void PciExpressTopologyWindow_Load(object sender, System.EventArgs e) {

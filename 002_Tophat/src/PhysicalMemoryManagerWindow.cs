@@ -302,7 +302,7 @@ namespace Tophat
 			// Load.
 			this.parentWindow.CloseMemoryManagerWindow();
 
-			Rectangle bounds = new Rectangle(this.Location, this.Size);
+			Rectangle bounds = this.WindowState == FormWindowState.Normal ? new Rectangle(this.Location, this.Size) : this.RestoreBounds;
 			AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.PhysicalMemoryManager, bounds);
 		}
 

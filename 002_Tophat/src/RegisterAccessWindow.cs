@@ -1023,8 +1023,8 @@ namespace Tophat
 				switch(currentFormat)
 				{
 					case MiriRel.RegisterFormat.Byte:
-						// Names go in highest byte first, matching the AddRegisterToWatch label
-						// and the text dump.
+						// Little-endian names go in highest byte first, matching the
+						// AddRegisterToWatch label and the text dump.
 						lvi[x].SubItems.Add(registerNames[currentOffset]);
 						break;
 					case MiriRel.RegisterFormat.Word:
@@ -1038,6 +1038,11 @@ namespace Tophat
 						lvi[x].SubItems.Add(registerNames[currentOffset]);
 						break;
 				}
+				// Big-endian columns are headed Byte 0 first (see CreateColumns), so their
+				// names run from the lowest byte up.
+				if(regSet.Endianness==MiriRel.RegisterEndianness.Big)
+					for(int y=0;y<incrementNumber;y++)
+						lvi[x].SubItems[y+1].Text=registerNames[currentOffset+y];
 				// Move to the next address.
 				currentOffset+=incrementNumber;
 			}

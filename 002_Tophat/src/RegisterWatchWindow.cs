@@ -259,7 +259,7 @@ namespace Tophat
 		{
 			this.parentWindow.CloseRegisterWatchWindow();
 
-			Rectangle bounds = new Rectangle(this.Location, this.Size);
+			Rectangle bounds = this.WindowState == FormWindowState.Normal ? new Rectangle(this.Location, this.Size) : this.RestoreBounds;
 			AppRegistry.SaveWindowBoundsInRegistry(TophatWindowCode.RegisterWatch, bounds);
 		}
 
