@@ -829,19 +829,19 @@ namespace Tophat
 			{
 				case MiriRel.RegisterFormat.Byte:
 					byte data1;
-					data1=(byte)regSet.GetByteAt(offset);
+					data1=regSet.GetByteAt(offset);
 					UpdateBitButtons(data1);
 					currentValueText.Text=data1.ToString("X2");
 					break;
 				case MiriRel.RegisterFormat.Word:
 					ushort data2;
-					data2=(ushort)regSet.GetWordAt(offset);
+					data2=regSet.GetWordAt(offset);
 					UpdateBitButtons(data2);
 					currentValueText.Text=data2.ToString("X4");
 					break;
 				case MiriRel.RegisterFormat.Dword:
 					uint data3;
-					data3=(uint)regSet.GetDwordAt(offset);
+					data3=regSet.GetDwordAt(offset);
 					UpdateBitButtons(data3);
 					currentValueText.Text=data3.ToString("X8");
 					break;
@@ -1660,7 +1660,7 @@ namespace Tophat
 		}
 		///////////////////////////////////////////////////////////////////
 		//
-		//	Method:	RegisterList_SelectIndexChanged
+		//	Method:	RegisterList_SelectedIndexChanged
 		//	
 		//	Desc:	Whenever the user changes the selected entry in the list,
 		//			this method is called. It calls ProcessNewRegisterSelection.

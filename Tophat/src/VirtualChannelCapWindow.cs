@@ -1069,7 +1069,7 @@ namespace Tophat
 			// 0xFFF1 clears bits 1-3, the VC Arb Select field, and keeps bit 0 and the rest. Index
 			// 2 writes 2 << 1 = 0x0004.
 			controlReg &= 0xFFF1;
-			controlReg |= (UInt16)(((UInt16)vcArbSelect.SelectedIndex & (UInt16)0x0007) << 1);
+			controlReg |= (UInt16)((vcArbSelect.SelectedIndex & 0x0007) << 1);
 			capabilityStructure.SetWordAt(0x0C, controlReg);
 	    	UpdateCurrentData();
 		}
@@ -1095,7 +1095,7 @@ namespace Tophat
 			// 0xFFF1FFFF clears bits 17-19, the Port Arb Select field. Index 5 writes 5 << 17 =
 			// 0x000A0000.
 			controlReg &= 0xFFF1FFFF;
-			controlReg |= (UInt32)(((UInt32)portArbSelect.SelectedIndex & (UInt32)0x0007) << 17);
+			controlReg |= (UInt32)((portArbSelect.SelectedIndex & 0x0007) << 17);
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
 		}
@@ -1105,7 +1105,7 @@ namespace Tophat
 			UInt32 controlReg = capabilityStructure.GetDwordAt(0x14 + (currentVcResource * 0x0C));
 			// 0xF8FFFFFF clears bits 24-26, the VC ID field. Index 3 writes 3 << 24 = 0x03000000.
 			controlReg &= 0xF8FFFFFF;
-			controlReg |= (UInt32)(((UInt32)vcId.SelectedIndex & (UInt32)0x0007) << 24);
+			controlReg |= (UInt32)((vcId.SelectedIndex & 0x0007) << 24);
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
 		}
@@ -1115,12 +1115,12 @@ namespace Tophat
 			UInt32 controlReg = capabilityStructure.GetDwordAt(0x14 + (currentVcResource * 0x0C));
 			// Bit 31 of the resource control register. A checked box clears it and an unchecked
 			// one sets it, since Checked still shows the state before the click.
-			UInt32 tmp = (UInt32)0x01 << 31;
+			UInt32 bitMask = (UInt32)0x01 << 31;
 
 			if(vcEnable.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1129,16 +1129,16 @@ namespace Tophat
 		private void Tc0_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 0;
+			UInt32 bitMask = (UInt32)0x01 << 0;
 
 			// The box has AutoCheck off, so at Click time Checked still holds the old state. The
 			// handler writes the opposite into bit 0 of the resource control register, and
 			// UpdateCurrentData then redraws the box from what the device reports. The other TC
 			// handlers and VcEnable_Click follow the same rule.
 			if(tc0.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1147,12 +1147,12 @@ namespace Tophat
 		private void Tc1_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 1;
+			UInt32 bitMask = (UInt32)0x01 << 1;
 
 			if(tc1.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1161,12 +1161,12 @@ namespace Tophat
 		private void Tc2_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 2;
+			UInt32 bitMask = (UInt32)0x01 << 2;
 
 			if(tc2.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1175,12 +1175,12 @@ namespace Tophat
 		private void Tc3_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 3;
+			UInt32 bitMask = (UInt32)0x01 << 3;
 
 			if(tc3.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1189,12 +1189,12 @@ namespace Tophat
 		private void Tc4_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 4;
+			UInt32 bitMask = (UInt32)0x01 << 4;
 
 			if(tc4.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1203,12 +1203,12 @@ namespace Tophat
 		private void Tc5_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 5;
+			UInt32 bitMask = (UInt32)0x01 << 5;
 
 			if(tc5.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1217,12 +1217,12 @@ namespace Tophat
 		private void Tc6_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 6;
+			UInt32 bitMask = (UInt32)0x01 << 6;
 
 			if(tc6.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
@@ -1231,12 +1231,12 @@ namespace Tophat
 		private void Tc7_Click(object sender, System.EventArgs e)
 		{
 			UInt32 controlReg = capabilityStructure.GetDwordAt((0x14 + (currentVcResource * 0x0C)));
-			UInt32 tmp = (UInt32)0x01 << 7;
+			UInt32 bitMask = (UInt32)0x01 << 7;
 
 			if(tc7.Checked)
-				controlReg = (UInt32)((UInt32)controlReg & (UInt32)~tmp);
+				controlReg &= ~bitMask;
 			else
-				controlReg = (UInt32)((UInt32)controlReg | (UInt32)tmp);
+				controlReg |= bitMask;
 
 			capabilityStructure.SetDwordAt(0x14 + (currentVcResource * 0x0C), controlReg);
 	    	UpdateCurrentData();
