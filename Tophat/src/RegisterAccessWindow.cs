@@ -970,7 +970,7 @@ namespace Tophat
 			// The last field is always added. An empty line therefore yields one empty string, and
 			// a trailing comma yields a trailing empty field.
 			results.Add(currentString);
-			return (String[])results.ToArray(Type.GetType("System.String"));
+			return (String[])results.ToArray(typeof(String));
 		}
 		///////////////////////////////////////////////////////////////////
 		//

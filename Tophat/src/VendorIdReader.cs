@@ -141,7 +141,7 @@ namespace Tophat
             }
             // Adds the last field, so n unquoted commas always give n+1 fields.
             result.Add(chars);
-            return (String[])result.ToArray(System.Type.GetType("System.String"));
+            return (String[])result.ToArray(typeof(String));
         }
     }
 }
